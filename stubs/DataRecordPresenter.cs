@@ -16,7 +16,7 @@ namespace Infragistics.Windows.DataPresenter
             DataRecord = new DataRecord(this);
         }
 
-        public DataRecord DataRecord { get; private set; }
+        public DataRecord DataRecord { get; }
 
         public Record Record
         {

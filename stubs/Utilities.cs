@@ -2,7 +2,6 @@
 using System;
 using System.Windows;
 using System.Windows.Media;
-using System.Windows.Media.Media3D;
 
 namespace Infragistics.Windows
 {
@@ -14,8 +13,7 @@ namespace Infragistics.Windows
         /// </summary>
         public static DependencyObject GetAncestorFromType(DependencyObject descendant, Type type, bool allowSubclassOfType)
         {
-            for (DependencyObject current = descendant; current != null;
-                current = current is Visual || current is Visual3D ? VisualTreeHelper.GetParent(current) : LogicalTreeHelper.GetParent(current))
+            for (DependencyObject current = descendant; current != null; current = VisualTreeHelper.GetParent(current))
             {
                 if (allowSubclassOfType ? type.IsInstanceOfType(current) : current.GetType() == type)
                 {
