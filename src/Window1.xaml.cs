@@ -73,11 +73,12 @@ namespace DragDropXamGrids
             {
                 if (moving.DataRecord.Index > moved.DataRecord.Index)
                 {
-                    // Moving a row up: the insert lands above the dragged row, so the dragged
-                    // row's index does not shift and RemoveAt still hits it.
+                    // Moving a row up: the insert lands above the dragged row and shifts it down
+                    // by one, so its index is taken before the insert and RemoveAt uses the next one.
+                    int movingIndex = moving.DataRecord.DataItemIndex;
                     list.Insert(moved.DataRecord.Index, (moving.Record as DataRecord).DataItem as Employee);
                     //remove from the bottom to keep from messing up the index location
-                    list.RemoveAt(moving.DataRecord.DataItemIndex);
+                    list.RemoveAt(movingIndex + 1);
                 }
                 else
                 {
@@ -224,8 +225,9 @@ namespace DragDropXamGrids
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
             finally
             {
