@@ -195,11 +195,8 @@ namespace DragDropXamGrids
         /// </summary>
         private void xamDataGrid_MouseRightButtonUp(object sender, MouseButtonEventArgs e)
         {
-            BindingList<Employee> grid1list = xamDataGrid1.DataSource as BindingList<Employee>;
-            BindingList<Employee> grid2list = xamDataGrid2.DataSource as BindingList<Employee>;      
             DependencyObject source = e.OriginalSource as DependencyObject;
 
-            string name = (sender as XamDataGrid).Name;
             if (sourceGrid != null && (sender as XamDataGrid).Name == sourceGrid.Name)
                 isFromSameGrid = true;
 
