@@ -76,7 +76,7 @@ namespace DragDropXamGrids
                     // Moving a row up: the insert lands above the dragged row and shifts it down
                     // by one, so its index is taken before the insert and RemoveAt uses the next one.
                     int movingIndex = moving.DataRecord.DataItemIndex;
-                    list.Insert(moved.DataRecord.Index, (moving.Record as DataRecord).DataItem as Employee);
+                    list.Insert(moved.DataRecord.Index, moving.DataRecord.DataItem as Employee);
                     //remove from the bottom to keep from messing up the index location
                     list.RemoveAt(movingIndex + 1);
                 }
@@ -88,7 +88,7 @@ namespace DragDropXamGrids
                         // Moving a row down: the insert goes one past the target so the row ends
                         // up below it. It is placed after the dragged row's index, so removing at
                         // that index is still correct.
-                        list.Insert(moved.DataRecord.Index + 1, (moving.Record as DataRecord).DataItem as Employee);
+                        list.Insert(moved.DataRecord.Index + 1, moving.DataRecord.DataItem as Employee);
                         list.RemoveAt(moving.DataRecord.DataItemIndex);
                     }
                 }

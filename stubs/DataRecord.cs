@@ -4,16 +4,9 @@ using System.Windows.Controls;
 namespace Infragistics.Windows.DataPresenter
 {
     /// <summary>
-    /// Base type of the records a grid shows.
-    /// </summary>
-    public class Record
-    {
-    }
-
-    /// <summary>
     /// The record of one row. Its indexes are read from the row's current position at each call.
     /// </summary>
-    public class DataRecord : Record
+    public class DataRecord
     {
         private readonly DataRecordPresenter presenter;
 

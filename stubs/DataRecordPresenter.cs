@@ -17,10 +17,5 @@ namespace Infragistics.Windows.DataPresenter
         }
 
         public DataRecord DataRecord { get; }
-
-        public Record Record
-        {
-            get { return DataRecord; }
-        }
     }
 }
