@@ -123,12 +123,12 @@ namespace DragDropXamGrids
             {
                 // Find the row under the drop point. If there is none, the drop was on empty space
                 // in the target grid.
-                DataRecordPresenter s = Utilities.GetAncestorFromType(source, typeof(DataRecordPresenter), true) as DataRecordPresenter;
+                DataRecordPresenter dropTarget = Utilities.GetAncestorFromType(source, typeof(DataRecordPresenter), true) as DataRecordPresenter;
                 if ((source == null) || (moving == null))
                     return;
 
                 //dropped where there are no records, goes at end.
-                if (s == null)
+                if (dropTarget == null)
                 {
                     // Inserting at Count appends, so a drop below the last row, or on an empty
                     // grid, puts the row last.
@@ -139,7 +139,7 @@ namespace DragDropXamGrids
                 {
                     // The row takes the drop target's position and pushes the target and later
                     // rows down by one.
-                    grid2list.Insert(s.DataRecord.DataItemIndex, moving.DataRecord.DataItem as Employee);
+                    grid2list.Insert(dropTarget.DataRecord.DataItemIndex, moving.DataRecord.DataItem as Employee);
                     grid1list.RemoveAt(moving.DataRecord.DataItemIndex);
                 }
             }
